@@ -53,11 +53,11 @@ public class Stage_Selection : MonoBehaviour
         {
             // Do nothing
         }
-        // At 5000 or more coins, CityUnlock is set, so exactly 5000 is enough; coinCount is read
-        // only once in Start.
+        // At 5000 or more coins, key "10" is set, the key that the stage lock reads, so exactly
+        // 5000 is enough; coinCount is read only once in Start.
         if(coinCount >= 5000)
         {
-            PlayerPrefs.SetInt("CityUnlock", 1);
+            PlayerPrefs.SetInt("10", 1);
         }
     }
 
@@ -67,6 +67,7 @@ public class Stage_Selection : MonoBehaviour
     }
     public void Close()
     {
+        LockedPanel.SetActive(false);
     }
 
     public void Back()

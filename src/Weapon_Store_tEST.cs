@@ -35,7 +35,7 @@ public class Weapon_Store_tEST : MonoBehaviour
 
         if(i == 4)
         {
-            LeftButton.SetActive(true);
+            RightButton.SetActive(true);
         }
 
     }
@@ -62,6 +62,15 @@ public class Weapon_Store_tEST : MonoBehaviour
 
         }
 
+    }
+
+    /// <summary>
+    /// Invoked by left() on a later frame, after it has stepped back: hides the item at i, the one
+    /// that right() showed last.
+    /// </summary>
+    void Off()
+    {
+        items[i].SetActive(false);
     }
 
 
