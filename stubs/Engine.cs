@@ -146,7 +146,7 @@ namespace UnityEngine
 
         internal static void Invoke(MonoBehaviour target, string methodName, float delay)
         {
-            MethodInfo method = target.GetType().GetMethod(methodName, AnyMethod, null, Type.EmptyTypes, null);
+            MethodInfo method = Method(target, methodName);
             if (method == null)
             {
                 Console.WriteLine("Error: Trying to Invoke method: " + target.GetType().Name + "." + methodName + " couldn't be called.");
@@ -162,6 +162,13 @@ namespace UnityEngine
             Step(call);
         }
 
+        // A method of that name with no parameters, of any access, as Unity finds Start, Update and
+        // what Invoke names.
+        static MethodInfo Method(MonoBehaviour script, string methodName)
+        {
+            return script.GetType().GetMethod(methodName, AnyMethod, null, Type.EmptyTypes, null);
+        }
+
         static bool Runs(MonoBehaviour script)
         {
             return script.enabled && script.gameObject.activeInHierarchy;
@@ -169,7 +176,7 @@ namespace UnityEngine
 
         static void Run(MonoBehaviour script, string methodName)
         {
-            MethodInfo method = script.GetType().GetMethod(methodName, AnyMethod, null, Type.EmptyTypes, null);
+            MethodInfo method = Method(script, methodName);
             if (method != null)
             {
                 Run(script, method);
