@@ -21,11 +21,11 @@ public class Revolver_Checker : MonoBehaviour
         // When there is no active revolver, each visible fighter's revolver copy is hidden.
         if(Revolver == null)
         {
-            Invoke("KnifeOff", 0f);
+            Invoke("RevolverOff", 0f);
         }
         else if(Revolver.activeSelf)
         {
-            Invoke("KnifeOn", 0f);
+            Invoke("RevolverOn", 0f);
 
         }
     }
@@ -34,7 +34,7 @@ public class Revolver_Checker : MonoBehaviour
     /// More than one fighter may be active, and each is checked independently; hidden fighters keep
     /// their revolver state.
     /// </summary>
-    void KnifeOff()
+    void RevolverOff()
     {
         if(king.activeSelf)
         {
@@ -68,10 +68,10 @@ public class Revolver_Checker : MonoBehaviour
     }
 
     /// <summary>
-    /// This mirrors KnifeOff, switching on the revolver copy of each fighter that is currently
+    /// This mirrors RevolverOff, switching on the revolver copy of each fighter that is currently
     /// active.
     /// </summary>
-    void KnifeOn()
+    void RevolverOn()
     {
         if (king.activeSelf)
         {
