@@ -79,7 +79,7 @@ public class Weapon_Store : MonoBehaviour
             player.GetComponent<Weapons>().Weapon_Obj[0].SetActive(true);
             // A temporary copy is spawned only to hand the weapon over through WeaponPickup, and
             // then it is destroyed.
-            GameObject SpawnHandGun = Instantiate(Weapons[0], Weapons[0].transform.position, Weapons[0].transform.rotation) as GameObject;
+            GameObject SpawnHandGun = Instantiate(Weapons[0], Weapons[0].transform.position, Weapons[0].transform.rotation);
             SpawnHandGun.GetComponent<WeaponPickup>().GiveWeaponToPlayer(player);
             Destroy(SpawnHandGun);
             weaponClose();
@@ -117,7 +117,7 @@ public class Weapon_Store : MonoBehaviour
             Invoke("FadeOff", 1f);
         
             player.GetComponent<Weapons>().Weapon_Obj[1].SetActive(true);
-            GameObject SpawnRevolver = Instantiate(Weapons[1], Weapons[1].transform.position, Weapons[1].transform.rotation) as GameObject;
+            GameObject SpawnRevolver = Instantiate(Weapons[1], Weapons[1].transform.position, Weapons[1].transform.rotation);
             SpawnRevolver.GetComponent<WeaponPickup>().GiveWeaponToPlayer(player);
             Destroy(SpawnRevolver);
             weaponClose();
@@ -140,7 +140,7 @@ public class Weapon_Store : MonoBehaviour
             Invoke("FadeOff", 1f);
 
             player.GetComponent<Weapons>().Weapon_Obj[2].SetActive(true);
-            GameObject SpawnBat = Instantiate(Weapons[2], Weapons[2].transform.position, Weapons[2].transform.rotation) as GameObject;
+            GameObject SpawnBat = Instantiate(Weapons[2], Weapons[2].transform.position, Weapons[2].transform.rotation);
             SpawnBat.GetComponent<WeaponPickup>().GiveWeaponToPlayer(player);
             Destroy(SpawnBat);
             weaponClose();
@@ -161,9 +161,9 @@ public class Weapon_Store : MonoBehaviour
             fadingImage.SetActive(true);
             Invoke("FadeOff", 1f);
             player.GetComponent<Weapons>().Weapon_Obj[3].SetActive(true);
-            GameObject SpawnBat = Instantiate(Weapons[3], Weapons[3].transform.position, Weapons[3].transform.rotation) as GameObject;
-            SpawnBat.GetComponent<WeaponPickup>().GiveWeaponToPlayer(player);
-            Destroy(SpawnBat);
+            GameObject SpawnChainBat = Instantiate(Weapons[3], Weapons[3].transform.position, Weapons[3].transform.rotation);
+            SpawnChainBat.GetComponent<WeaponPickup>().GiveWeaponToPlayer(player);
+            Destroy(SpawnChainBat);
             weaponClose();
         }
     }
@@ -181,7 +181,7 @@ public class Weapon_Store : MonoBehaviour
             fadingImage.SetActive(true);
             Invoke("FadeOff", 1f);
             player.GetComponent<Weapons>().Weapon_Obj[4].SetActive(true);
-            GameObject SpawnKnife = Instantiate(Weapons[4], Weapons[4].transform.position, Weapons[4].transform.rotation) as GameObject;
+            GameObject SpawnKnife = Instantiate(Weapons[4], Weapons[4].transform.position, Weapons[4].transform.rotation);
             SpawnKnife.GetComponent<WeaponPickup>().GiveWeaponToPlayer(player);
             Destroy(SpawnKnife);
             weaponClose();
@@ -202,7 +202,7 @@ public class Weapon_Store : MonoBehaviour
             fadingImage.SetActive(true);
             Invoke("FadeOff", 1f);
             player.GetComponent<Weapons>().Weapon_Obj[5].SetActive(true);
-            GameObject SpawnDagger = Instantiate(Weapons[5], Weapons[5].transform.position, Weapons[5].transform.rotation) as GameObject;
+            GameObject SpawnDagger = Instantiate(Weapons[5], Weapons[5].transform.position, Weapons[5].transform.rotation);
             SpawnDagger.GetComponent<WeaponPickup>().GiveWeaponToPlayer(player);
             Destroy(SpawnDagger);
             PlayerPrefs.SetInt("Knife", 1);
