@@ -22,7 +22,7 @@ public class BossHealth : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        FakeHealth.value = (0);
+        FakeHealth.value = 0;
     }
 
     // Update is called once per frame
@@ -64,7 +64,7 @@ public class BossHealth : MonoBehaviour
     }
     void BossUIClose()
     {
-        PulseImage.GetComponent<Image>().enabled = (false);
+        PulseImage.GetComponent<Image>().enabled = false;
         BossImage.SetActive(false);
     }
 

@@ -15,7 +15,7 @@ public class Stage_Selection : MonoBehaviour
     void Start()
     {
         coinCount = PlayerPrefs.GetInt("CoinPref");
-        coins.text = (coinCount.ToString());
+        coins.text = coinCount.ToString();
     }
     public void city()
     {
