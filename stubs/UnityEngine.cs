@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's core (namespace UnityEngine), not the real engine: objects,
-// components, prefs, time, input and the few helpers that src/ and example/ call, behaving as
-// ../shared/DESIGN.md says. Engine.cs holds the frame loop that the host drives.
+// components, prefs, time, input and the few helpers that src/ and example/ call. Engine.cs holds
+// the frame loop that the host drives.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -8,7 +8,7 @@ using Xunit;
 // The engine stand-in is one static world.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>One test a job of ../shared/JOBS.md, through the scenes as the example builds them.</summary>
+/// <summary>One test for each job that the scripts offer, through the scenes as the example builds them.</summary>
 public class Jobs
 {
     readonly StringWriter output = new StringWriter();
